@@ -23,6 +23,7 @@ helicopter.Flames = new("Helicopter flames", false);
 EnemyPlane plane = new GameObject("Plane").AddComponent<EnemyPlane>();
 Animator animator = plane.gameObject.AddComponent<Animator>();
 Rigidbody planeBody = plane.gameObject.AddComponent<Rigidbody>();
+planeBody.isKinematic = true;
 plane.SoundFXGroup = "engine";
 plane.Explosion = new("Plane explosion", false);
 plane.Flames = new("Plane flames", false);
@@ -31,7 +32,7 @@ RotateOverTime prop = new GameObject("Prop").AddComponent<RotateOverTime>();
 prop.RotationFactor = 10;
 for (int second = 1; second <= 14; second++)
 {
-	// The helicopter is on but for the twelfth second, and then has no sound group.
+	// The helicopter is off in the twelfth second, then has no sound group.
 	helicopterObject.SetActive(second != 12);
 	if (second == 12)
 		helicopter.SoundFXGroup = "";
