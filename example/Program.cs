@@ -32,7 +32,7 @@ RotateOverTime prop = new GameObject("Prop").AddComponent<RotateOverTime>();
 prop.RotationFactor = 10;
 for (int second = 1; second <= 14; second++)
 {
-	// The helicopter is off in the twelfth second, then has no sound group.
+	// The helicopter is on, save in the twelfth second; then it has no sound group.
 	helicopterObject.SetActive(second != 12);
 	if (second == 12)
 		helicopter.SoundFXGroup = "";

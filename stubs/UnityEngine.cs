@@ -14,7 +14,7 @@ public class Object
 
 public class GameObject : Object
 {
-	public static readonly List<GameObject> All = new();
+	static readonly List<GameObject> _all = new();
 	public string name, tag = "Untagged";
 	public bool activeSelf;
 	public readonly Transform transform = new();
@@ -26,11 +26,11 @@ public class GameObject : Object
 		this.name = name;
 		activeSelf = active;
 		transform.gameObject = this;
-		All.Add(this);
+		_all.Add(this);
 	}
 
-	public static GameObject Find(string name) => All.Find(o => o.name == name);
-	public static GameObject FindWithTag(string tag) => All.Find(o => o.tag == tag);
+	public static GameObject Find(string name) => _all.Find(o => o.name == name);
+	public static GameObject FindWithTag(string tag) => _all.Find(o => o.tag == tag);
 	public void SendMessage(string message) => Components.ForEach(c => c.Send(message));
 
 	public T AddComponent<T>() where T : Component, new()
@@ -55,7 +55,7 @@ public class GameObject : Object
 	{
 		Time.deltaTime = seconds;
 		Time.time += seconds;
-		GameObject[] active = All.Where(o => o.activeSelf).ToArray();
+		GameObject[] active = _all.Where(o => o.activeSelf).ToArray();
 		foreach (Component component in active.SelectMany(o => o.Components).Where(c => c.enabled))
 		{
 			if (!component.Started)
@@ -147,9 +147,9 @@ public class Animation : Component
 }
 
 [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-public class RequireComponent(Type type) : Attribute
+public class RequireComponent : Attribute
 {
-	public Type Type = type;
+	public RequireComponent(Type type) { }
 }
 
 public record struct Vector3(float x, float y, float z)
