@@ -44,11 +44,12 @@ public class GameObject : Object
 
 	public void SetActive(bool value)
 	{
-		if (value != activeSelf)
-			Debug.Log(name + (value ? " shown" : " hidden"));
-		if (value && !activeSelf)
-			Components.ForEach(c => c.Enable());
+		if (value == activeSelf)
+			return;
+		Debug.Log(name + (value ? " shown" : " hidden"));
 		activeSelf = value;
+		if (value)
+			Components.ForEach(c => c.Enable());
 	}
 
 	public static void RunFrame(float seconds)
