@@ -36,9 +36,9 @@ for (int second = 1; second <= 14; second++)
 	helicopterObject.SetActive(second != 12);
 	if (second == 12)
 		helicopter.SoundFXGroup = "";
-	if (second is > 5 and < 9)
+	if (second is > 5 and < 9 or 10)
 		plane.Kill();
-	if (second is > 5 and < 9 or > 12)
+	if (second is > 5 and < 10 or > 12)
 		helicopter.Kill();
 	GameObject.RunFrame(1);
 	Debug.Log($"{second}s: helicopter {helicopterObject.tag} at {helicopter.transform.position} facing {helicopter.transform.localEulerAngles.y:0}, kinematic {helicopterBody.isKinematic}; "

@@ -96,7 +96,7 @@ public class EnemyHelicopter : EnemySoldier
 	{
 		CurrentHealth--;
 
-		if (CurrentHealth <= 0)
+		if (CurrentHealth == 0)
 		{
 			if (_shootRoutine != null)
 			{

@@ -53,7 +53,7 @@ public class EnemyPlane : MonoBehaviour
 		
 		_currentHealth--;
 
-		if (_currentHealth <= 0)
+		if (_currentHealth == 0)
 		{
 			// Disabling the animator stops it from posing the transform, so the rigidbody can make
 			// the plane fall.

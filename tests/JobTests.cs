@@ -28,7 +28,7 @@ public class JobTests
 	public void HelicopterSound() => Shows("Helicopter plays engine\n4s:", "(?s)\n4s: (?!.*Helicopter plays)");
 
 	[Fact]
-	public void HelicopterShotDown() => Shows("flash hidden\n.* explosion shown\n.* flames shown\nAnimalKilled\nHelicopterKilled\nplays explosion4\n8s: helicopter Untagged",
+	public void HelicopterShotDown() => Shows("flash hidden\n.* explosion shown\n.* flames shown\nAnimalKilled\nHelicopterKilled\nplays explosion4\n8s: helicopter Untagged.*\n9s",
 		"10s: [^;]*False;", "11s: [^;]*z = 10,[^;]*True;", "14s: helicopter Enemy");
 
 	[Fact]
@@ -36,7 +36,7 @@ public class JobTests
 
 	[Fact]
 	public void PlaneShotDown() => Shows("7s: .*\nHIT!\nPlane explosion shown\n.*\nAnimalKilled\nTruckKilled\nplays explosion4",
-		"8s: .* animator False, kinematic False", "9s: .*False; prop", "10s: .*True; prop");
+		"8s: .* animator False, kinematic False", "9s: .*False; prop", "HIT!\n10s: .*True; prop");
 
 	[Fact]
 	public void PropSpins() => Shows("14s: .* prop at 140\n");
