@@ -52,8 +52,7 @@ public class EnemyHelicopter : EnemySoldier
 	IEnumerator Shoot()
 	{
 		// The int overload excludes the upper bound, so the delay is 2 to 5 whole seconds.
-		int ran = Random.Range(2, 6);
-		yield return new WaitForSeconds(ran);
+		yield return new WaitForSeconds(Random.Range(2, 6));
 
 		if (MuzzleParticle)
 		{
