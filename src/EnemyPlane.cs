@@ -34,8 +34,7 @@ public class EnemyPlane : MonoBehaviour
 			AudioClip clip = SoundManager.LoadFromGroup(SoundFXGroup);
 			SoundManager.PlaySFX(gameObject, clip);
 				
-			int ran = NGUITools.RandomRange(1, 2);
-			SoundManager.PlaySFX("plane" + (ran));
+			SoundManager.PlaySFX("plane" + NGUITools.RandomRange(1, 2));
 	
 			// There are 3 seconds of silence after each clip. Health is checked only after each
 			// wait.
